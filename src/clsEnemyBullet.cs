@@ -1,0 +1,115 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Turret that tracks the player and fires up to intAmmo rounds from tfrmCanon until a deadline. It
+/// stops aiming and firing once cwsGroundCheck reports an explosion hit.
+/// </summary>
+public class clsEnemyBullet : MonoBehaviour
+{
+    public Transform THISTRANSFORM = null;
+    public Transform tfrmCanon = null;
+    public Transform tfrmPlayer = null;
+    public GameObject gobjProjectilePrefab;
+    public clsBullet clsTranslateBullet;
+    public clsWheelSimple cwsGroundCheck;
+    public float fltBulletSpeed;
+    public float fltBulletLifeSpan;
+    public int intAmmo = 2;
+    public float fltTimeToFirstShot = 1.0f;
+    public float fltTimeBetweenShots = 2.0f;
+    public float fltTimeToLastShot = 5.0f;
+    private float fltTimeAtLastSpawn = 0f;
+
+
+	// Use this for initialization
+	private void Start ()
+    {
+        this.tfrmPlayer = clsGlobalsCamera.INST.tfrmPlayer;
+        this.setTimeAtLastSpawn(
+            this.fltTimeToFirstShot
+        );
+        // Turns the Inspector duration into an absolute deadline. With the default of 5, firing
+        // stops 5 s after Start.
+        this.fltTimeToLastShot = Time.timeSinceLevelLoad + this.fltTimeToLastShot;
+    }//Start()
+	
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        this.setPointTurretAndCanon();
+
+        // This is only the outer window; createObject also waits for fltTimeAtLastSpawn.
+        if (this.fltTimeToLastShot >= Time.timeSinceLevelLoad)
+        {
+            createObject();
+        }//IF
+    }//Update()
+
+ 
+	private void createObject()
+	{
+        if ((this.intAmmo != 0) && 
+            (!this.cwsGroundCheck.bolHitByExplosion)&&
+            (this.fltTimeAtLastSpawn < Time.timeSinceLevelLoad))
+        {
+            this.intAmmo--;
+            GameObject goProjex = Instantiate(
+                        this.gobjProjectilePrefab,
+                        this.tfrmCanon.position,
+                        this.tfrmCanon.rotation
+                    ) as GameObject;
+            this.clsTranslateBullet.setInitialize(
+                this.tfrmPlayer,
+                this.fltBulletSpeed
+            );
+ 
+            Destroy(
+                goProjex,
+                this.fltBulletLifeSpan
+            );
+            this.setTimeAtLastSpawn(
+                this.fltTimeBetweenShots
+            );
+        }//IF
+    }//createObject()
+
+
+    /// <summary>
+    /// Despite the name, this stores the earliest time of the next shot.
+    /// </summary>
+    private void setTimeAtLastSpawn(float fltTimeToNextShot)
+    {
+        this.fltTimeAtLastSpawn = Time.timeSinceLevelLoad + fltTimeToNextShot;
+    }//setTimeAtLastSpawn()
+
+
+    private void setPointTurretAndCanon()
+    {
+        // Once hit, turret and cannon freeze in their last pose.
+        if (!this.cwsGroundCheck.bolHitByExplosion)
+        {
+            //Point the turret at the player.
+            Vector3 v3_otg = new Vector3(
+                    this.tfrmPlayer.position.x,
+                    this.THISTRANSFORM.position.y,//ORIGIN
+                    this.tfrmPlayer.position.z
+                );
+            Vector3 v3_disttotarg = v3_otg - this.THISTRANSFORM.position;
+            // Turns at most 0.1 radians per frame toward the player, so the turn rate depends on
+            // frame rate.
+            Vector3 v3_cropdist = Vector3.RotateTowards(
+                this.THISTRANSFORM.forward,//ORIGIN
+                v3_disttotarg, 0.1f, 0.0f
+            );
+            this.THISTRANSFORM.rotation = Quaternion.LookRotation(
+                v3_cropdist
+            );
+            //Point the canon
+            this.tfrmCanon.LookAt(
+                this.tfrmPlayer
+            );
+        }// if HIT BY EXPLOSION
+    }//setPointTurretAndCanon()
+}//CLASS

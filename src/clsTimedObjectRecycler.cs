@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections;
+
+public class clsTimedObjectRecycler : MonoBehaviour {
+	
+	public float fltLifeSpan = 1f;
+
+	// Use this for initialization
+	void Start () 
+	{
+		// Waits fltLifeSpan seconds, and nothing follows the wait.
+		StartCoroutine(wiatToRecycle(fltLifeSpan));
+	}
+
+	IEnumerator wiatToRecycle(float fltWait)
+	{
+		yield return new WaitForSeconds(fltWait);
+	}
+}
