@@ -49,9 +49,7 @@ public class clsBombInventory : MonoBehaviour {
         // Contact data must be read before Instantiate uses it.
         getObjectRotation(collision);
         Instantiate(toSpawn, v3ContactPosition, qContactRotation);
-        // Returns the ammo before the object is destroyed; OnDisable then adds another, so one
-        // collision gives two calls.
-        wpAmmoReset.SetAddBullet();
+        // OnDisable, run by this Destroy, returns the ammo.
         Destroy(gameObject);
     }
 

@@ -8,12 +8,13 @@ public class clsTimedObjectRecycler : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// Waits fltLifeSpan seconds, and nothing follows the wait.
+		// Waits fltLifeSpan seconds, then recycles the object by deactivating it.
 		StartCoroutine(wiatToRecycle(fltLifeSpan));
 	}
 
 	IEnumerator wiatToRecycle(float fltWait)
 	{
 		yield return new WaitForSeconds(fltWait);
+		gameObject.SetActive(false);
 	}
 }
