@@ -73,16 +73,14 @@ public class Rigidbody : Component
     public void AddForce(Vector3 force)
     {
         BreakJoints(force.magnitude, false);
-        vel += force * (Time.fixedDeltaTime / Mass);
-        sleeping = false;
+        vel += force * (Time.fixedDeltaTime / Mass); sleeping = false;
     }
 
     public void AddTorque(Vector3 torque)
     {
         BreakJoints(torque.magnitude, true);
-        angVel += torque * (Time.fixedDeltaTime / Mass);
+        angVel += torque * (Time.fixedDeltaTime / Mass); sleeping = false;
         if (angVel.sqrMagnitude > 49) angVel = angVel.normalized * 7;
-        sleeping = false;
     }
 
     public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
@@ -114,12 +112,8 @@ public class Rigidbody : Component
     {
         if (useGravity) vel += Physics.gravity * dt;
         int f = (int)constraints; // bits: 2/4/8 position x/y/z, 16/32/64 rotation x/y/z
-        if ((f & 2) != 0) vel.x = 0;
-        if ((f & 4) != 0) vel.y = 0;
-        if ((f & 8) != 0) vel.z = 0;
-        if ((f & 16) != 0) angVel.x = 0;
-        if ((f & 32) != 0) angVel.y = 0;
-        if ((f & 64) != 0) angVel.z = 0;
+        if ((f & 2) != 0) vel.x = 0; if ((f & 4) != 0) vel.y = 0; if ((f & 8) != 0) vel.z = 0;
+        if ((f & 16) != 0) angVel.x = 0; if ((f & 32) != 0) angVel.y = 0; if ((f & 64) != 0) angVel.z = 0;
         Transform t = transform;
         if (vel.sqrMagnitude > 0) t.position += vel * dt;
         if (!freezeRotation && (f & 112) != 112)
@@ -287,8 +281,7 @@ public static class Physics
             if (b > 0) return false;
             float disc = b * b - cc;
             if (disc < 0) return false;
-            t = -b - MathF.Sqrt(disc);
-            n = (o + d * t - s.c).normalized;
+            t = -b - MathF.Sqrt(disc); n = (o + d * t - s.c).normalized;
             return true;
         }
         float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity; int axis = -1;
@@ -302,9 +295,7 @@ public static class Physics
             if (t2 < tmax) tmax = t2;
         }
         if (tmax < tmin || tmax < 0) return false;
-        if (tmin <= 0 || axis < 0) return true;
-        t = tmin;
-        n = Axis(axis, Get(d, axis) > 0 ? -1 : 1);
+        if (tmin > 0 && axis >= 0) { t = tmin; n = Axis(axis, Get(d, axis) > 0 ? -1 : 1); }
         return true;
     }
 
@@ -442,17 +433,22 @@ public static class Physics
         foreach (Event e in events)
         {
             ref Shape a = ref shapes[e.a], b = ref shapes[e.b];
-            Send(e.msg, a, e.trigger ? b.col : MakeCollision(a, b));
-            Send(e.msg, b, e.trigger ? a.col : MakeCollision(b, a));
+            Send(e.msg, a, b, e.trigger);
+            Send(e.msg, b, a, e.trigger);
         }
     }
 
     static bool Active(Rigidbody rb) => rb != null && rb.Active;
 
-    static void Send(string name, in Shape self, object arg)
+    // To the collider's object and its body's object; the argument is only built when a script can receive it.
+    static void Send(string name, in Shape self, in Shape other, bool trigger)
     {
-        GameObject go = self.col.gameObject;
-        Engine.Message(go, name, arg);
-        if (self.rb != null && !ReferenceEquals(self.rb.gameObject, go)) Engine.Message(self.rb.gameObject, name, arg);
+        GameObject go = self.col.gameObject, rgo = self.rb != null ? self.rb.gameObject : null;
+        if (ReferenceEquals(rgo, go) || (rgo != null && rgo.GetComponent<MonoBehaviour>() == null)) rgo = null;
+        if (go.GetComponent<MonoBehaviour>() == null) go = null;
+        if (go is null && rgo is null) return;
+        object arg = trigger ? other.col : MakeCollision(self, other);
+        if (!(go is null)) Engine.Message(go, name, arg);
+        if (!(rgo is null)) Engine.Message(rgo, name, arg);
     }
 }
