@@ -52,10 +52,4 @@ public class clsWheelCapsule : MonoBehaviour
         bolExploded = true;
         THISRIGIDBODY.AddExplosionForce(fltForce, v3Position, fltRadius, fltUpwards);
     }//setExplode()
-
-
-    public int getMode()
-    {
-        return intMode;
-    }//getMode()
 }//CLASS

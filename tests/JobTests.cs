@@ -1,0 +1,98 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// One test a job of shared/jobs.md, each through the example's scene where the job lives.
+public class JobTests : Play
+{
+    [Fact]
+    public void LoadingScreenHidesItsImageSetsTheResolutionAndLoadsTheTutorial()
+    {
+        Start("01 - Load");
+        Image img = Get<Image>("LoadingImage");
+        Run("wait 4.9");
+        Assert.Equal("01 - Load", Engine.SceneName);
+        Run("wait 1.1");
+        Assert.False(img.enabled);
+        Assert.Equal((180, 320), (Screen.width, Screen.height));
+        Assert.Equal("02 - Tutorial", Engine.SceneName);
+    }
+
+    [Fact]
+    public void TutorialShowsTheHighScoreAndStepsThroughItsScreensOnTaps()
+    {
+        Start("02 - Tutorial", "highscore=42");
+        Run("wait 0.5");
+        Assert.Equal("42", Get<Text>("HighScore").text);
+        Assert.Equal(1, Count("TutSuperWeapon(Clone)"));
+        Run("tap 360 640");
+        Assert.NotNull(Find("TutorialSwipe"));
+        Run("wait 1", "tap 360 640");
+        Assert.Null(Find("TutorialSwipe"));
+        GameObject goBullet = Find("TutBullet");
+        Run("wait 0.5");
+        Assert.Equal(1, Count("TutExplosion(Clone)"));
+        Assert.False(goBullet.activeSelf);
+        Run("wait 1.2");
+        Assert.True(goBullet.activeSelf);
+        Run("tap 360 640", "tap 360 640");
+        Assert.Equal("03 - RandomTop", Engine.SceneName);
+        Start("02 - Tutorial");
+        Run("key Escape");
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void TapFiresABombThatExplodesWhereItHitsAndFreesItsShot()
+    {
+        Start("03 - RandomTop");
+        clsWeaponProjectile wp = Get<clsWeaponProjectile>("Main Camera");
+        Run("tap 360 640");
+        GameObject goBomb = Find("Bomb(Clone)");
+        Assert.Equal(1, wp.intCurrentShots);
+        Vector3 v3Dir = goBomb.GetComponent<Rigidbody>().velocity.normalized;
+        Assert.True(Vector3.Dot(v3Dir, Camera.main.transform.forward) > 0.99f);
+        Run("wait 0.8");
+        Assert.False(goBomb);
+        GameObject goBoom = Find("Explosion(Clone)");
+        Assert.True(goBoom.transform.position.y < 0.6f);
+        Assert.Equal(0, wp.intCurrentShots);
+        Run("tap 360 640", "tap 360 640", "tap 360 640", "tap 360 640");
+        Assert.Equal(3, Count("Bomb(Clone)"));
+    }
+
+    [Fact]
+    public void LaserDestroysAnEnemyBulletUnderTheTapOnly()
+    {
+        Start("03 - RandomTop");
+        Run("wait 4.1");
+        GameObject goBullet = Find("EnemyBullet(Clone)");
+        Transform tfmCam = Camera.main.transform;
+        Run("tap 100 100");
+        goBullet.transform.position = tfmCam.position + tfmCam.forward * 20f;
+        Run("tap 100 100");
+        Assert.True(goBullet);
+        goBullet.transform.position = tfmCam.position + tfmCam.forward * 20f;
+        Run("tap 360 640");
+        Assert.False(goBullet);
+        Assert.Equal(1, Engine.Log.Count(l => l == "sound Laser"));
+        Assert.Equal(1, clsGlobalsStats.INST.intGetObject(3));
+    }
+
+    [Fact]
+    public void SwipeSpendsTheSuperAttackAndDropsTheSuperWeaponAlongIt()
+    {
+        Start("03 - RandomTop");
+        Assert.True(Get<MeshRenderer>("Super1").enabled);
+        Run("swipe 360 100 360 1000");
+        GameObject goSuper = Find("SuperWeapon(Clone)");
+        Vector3 v3Target = Find("SuperTarget").transform.position;
+        Assert.Equal(new Vector3(v3Target.x, 40f, v3Target.z - 30f), goSuper.transform.position);
+        Assert.Equal(0, clsGlobalsPlayer.INST.getSuperAttacks());
+        Run("wait 0.1");
+        Assert.False(Get<MeshRenderer>("Super1").enabled);
+        Run("swipe 360 100 360 1000");
+        Assert.Equal(1, Count("SuperWeapon(Clone)"));
+    }
+}
