@@ -14,7 +14,7 @@ public static class Host
     {
         PlayerPrefs.Path = prefsPath;
         Engine.Reset();
-        UnityEngine.Random.InitState(1);
+        UnityEngine.Random.InitState(3);
         Scenes.Register();
         Engine.LoadScene(scene);
     }

@@ -96,3 +96,43 @@ public class JobTests : Play
         Assert.Equal(1, Count("SuperWeapon(Clone)"));
     }
 }
+
+public class JobTests2 : Play
+{
+    [Fact]
+    public void WeaponButtonSwapsInTheRemoteBombThatASwipePushesAndATapDestroys()
+    {
+        Start("03 - RandomTop");
+        Run("press Weapon");
+        Assert.False(Get<clsWeaponProjectile>("Main Camera").enabled);
+        Assert.True(Get<clsWeaponRemoteBomb>("Main Camera").enabled);
+        Run("tap 360 640");
+        Rigidbody rbRemote = Get<Rigidbody>("RemoteBomb-Projectile(Clone)");
+        Vector3 v3Before = rbRemote.velocity;
+        Run("swipe 100 600 700 600");
+        Assert.Equal(4f, rbRemote.velocity.x - v3Before.x, 0.01f);
+        Vector3 v3Last = rbRemote.transform.position;
+        Run("tap 360 640");
+        Assert.False(rbRemote);
+        Assert.True((Find("Explosion(Clone)").transform.position - v3Last).magnitude < 5f);
+    }
+
+    [Fact]
+    public void EditorPassBuildsJointedBuildingsWithMeshesFromTheGlobals()
+    {
+        Start("03 - RandomTop");
+        for (int i = 0; i < 10 && !Find("BuildingA(Clone)"); i++) Run("wait 1");
+        Transform tfmA = Find("BuildingA(Clone)").transform;
+        Assert.Equal(16, tfmA.childCount);
+        Transform tfmBlock = tfmA.GetChild(5);
+        Assert.Equal("BldgBlock Flr1 2 5", tfmBlock.name);
+        FixedJoint[] fjJoints = All<FixedJoint>(tfmBlock.gameObject);
+        Assert.Equal(new[] { "BldgBlock Flr1 1 4", "BldgBlock Flr0 2 1" }, fjJoints.Select(j => j.connectedBody.name));
+        Assert.Null(All<FixedJoint>(tfmA.GetChild(1).gameObject)[1].connectedBody);
+        Assert.StartsWith("Cube", tfmBlock.GetComponent<MeshFilter>().mesh.name);
+        for (int i = 0; i < 10 && !Find("BuildingB(Clone)"); i++) Run("wait 1");
+        Transform tfmShell = Find("BuildingB(Clone)").transform.GetChild(0);
+        Assert.StartsWith("Shell", tfmShell.GetComponent<MeshFilter>().mesh.name);
+        Assert.StartsWith("ShellDetail", tfmShell.GetChild(0).GetComponent<MeshFilter>().mesh.name);
+    }
+}

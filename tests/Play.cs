@@ -29,6 +29,10 @@ public abstract class Play
             if (f != null) return f.GetValue(o);
         }
     }
+    protected static T[] All<T>(GameObject go)
+    {
+        return ((System.Collections.Generic.List<Component>)Field(go, "comps")).OfType<T>().ToArray();
+    }
     protected static float W { get { return Screen.width / 2f; } }
     protected static float H { get { return Screen.height / 2f; } }
 
