@@ -136,3 +136,129 @@ public class JobTests2 : Play
         Assert.StartsWith("ShellDetail", tfmShell.GetChild(0).GetComponent<MeshFilter>().mesh.name);
     }
 }
+
+public class JobTests3 : Play
+{
+    static Vector3 Pos(string name) { return Find(name).transform.position; }
+
+    [Fact]
+    public void DelayedBlastBreaksTheNearBuildingAndTheDamageExplosionTogglesInItsBox()
+    {
+        Start("03 - RandomTop");
+        Run("wait 4.9");
+        Assert.False(Logged("BOOM!"));
+        Vector3 v3Bomb = Pos("TimedBomb");
+        GameObject[] goNear = Engine.SceneObjects.Where(go => go.name.StartsWith("Bldg") && (go.transform.position - v3Bomb).magnitude < 8f).ToArray();
+        Vector3[] v3Before = goNear.Select(go => go.transform.position).ToArray();
+        Run("wait 0.4");
+        Assert.True(Logged("BOOM!"));
+        Assert.Contains(goNear, go => All<FixedJoint>(go).Length == 0);
+        Assert.True(goNear.Select((go, i) => (go.transform.position - v3Bomb).magnitude - (v3Before[i] - v3Bomb).magnitude).Max() > 2f);
+        GameObject goBlast = Find("DamageZone").transform.GetChild(0).gameObject;
+        Assert.True(goBlast.activeSelf == (Time.timeSinceLevelLoad % 6f > 3f));
+        Run("wait 3");
+        Assert.True(goBlast.activeSelf == (Time.timeSinceLevelLoad % 6f > 3f));
+        Vector3 v3Off = goBlast.transform.position - Pos("DamageZone");
+        Assert.True(Mathf.Abs(v3Off.x) <= 12.4f && Mathf.Abs(v3Off.y) <= 16f && v3Off.z >= -4.5f && v3Off.z <= 12.5f);
+    }
+
+    [Fact]
+    public void CrateRestsOnTheGroundAndTheCleanUpRemovesItWithoutABlast()
+    {
+        Start("03 - RandomTop");
+        for (int i = 0; i < 90 && !Find("Crate(Clone)"); i++) Run("wait 0.1");
+        GameObject goCrate = Find("Crate(Clone)");
+        Run("wait 2");
+        Assert.True(goCrate);
+        Assert.True(goCrate.transform.position.y < 1.1f);
+        Vector3 v3Last = goCrate.transform.position;
+        for (int i = 0; i < 90 && goCrate; i++) { v3Last = goCrate.transform.position; Run("wait 0.1"); }
+        Assert.False(goCrate);
+        Assert.DoesNotContain(Engine.SceneObjects, go => go.name == "Explosion(Clone)" && (go.transform.position - v3Last).magnitude < 3f);
+        Assert.Equal(0, clsGlobalsStats.INST.intGetObject(1));
+    }
+
+    [Fact]
+    public void SuperWeaponOnTheBarrelRecyclesAPooledExplosionThereAndTakesTheStand()
+    {
+        Start("03 - RandomTop");
+        Run("swipe 360 100 360 1000");
+        Vector3 v3Barrel = Pos("Barrel");
+        Find("SuperWeapon(Clone)").transform.position = v3Barrel + new Vector3(0, 6, 0);
+        Run("wait 1");
+        Assert.Null(Find("Barrel"));
+        Assert.Null(Find("BarrelStand"));
+        Assert.Contains(Engine.SceneObjects, go => go.name == "PooledExplosion(Clone)" && (go.transform.position - v3Barrel).magnitude < 1f);
+        Assert.Equal(1, clsGlobalsStats.INST.intGetObject(4));
+    }
+
+    [Fact]
+    public void ThreeBlastsTakeTheTargetDownPieceByPiece()
+    {
+        Start("03 - RandomTop");
+        GameObject goPiece3 = Find("TargetPiece3");
+        Run("wait 1");
+        void Hit(System.Func<bool> done)
+        {
+            TapAt(goPiece3.transform.position, 40f);
+            for (int i = 0; i < 20 && !done(); i++) Run("wait 0.1");
+        }
+        Hit(() => !Find("TargetPiece1"));
+        Assert.Null(Find("TargetPiece1"));
+        Assert.NotNull(Find("TargetPiece2"));
+        Assert.NotNull(Find("MarkerLight2"));
+        Assert.Null(Find("Marker3"));
+        Hit(() => !Find("TargetPiece2"));
+        Assert.Null(Find("TargetPiece2"));
+        Assert.NotNull(Find("MarkerLight4"));
+        Assert.False(Logged("sound TargetDown"));
+        Hit(() => Logged("sound TargetDown"));
+        Assert.True(Logged("sound TargetDown"));
+        Assert.False(Get<Animator>("Target").enabled);
+        Assert.Equal(RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotation, goPiece3.GetComponent<Rigidbody>().constraints);
+        Assert.True(clsGlobalsEveryPlay.INST.bolHighlightReelCreated);
+        Assert.True(goPiece3);
+        Run("wait 2");
+        Assert.False(goPiece3);
+    }
+
+    [Fact]
+    public void BlastOnTheDragonsWeakLinkDropsTheLinksAfterIt()
+    {
+        Start("03 - RandomTop");
+        Run("wait 5.5");
+        GameObject goLink2 = Find("DragonLink2");
+        TapAt(Pos("DragonLink1"), 40f);
+        for (int i = 0; i < 20 && Find("Dragon"); i++) Run("wait 0.1");
+        Assert.Null(Find("Dragon"));
+        Assert.Null(goLink2.transform.parent);
+        Assert.False(goLink2.GetComponent<Rigidbody>().isKinematic);
+        Assert.Equal(1, clsGlobalsStats.INST.intGetObject(2));
+        float fltVy = goLink2.GetComponent<Rigidbody>().velocity.y;
+        Run("wait 0.5");
+        Assert.True(goLink2.GetComponent<Rigidbody>().velocity.y < fltVy - 4f);
+        Run("wait 2.6");
+        Assert.False(goLink2);
+    }
+
+    [Fact]
+    public void CityAppearsAtEachThresholdAndTheDelayedSpawnerWaits()
+    {
+        Start("03 - RandomTop");
+        Run("wait 0.1");
+        GameObject goFirst = Engine.SceneObjects.First(go => go.name.StartsWith("BuildingA("));
+        Assert.Equal(new Vector3(15, 0, -120), goFirst.transform.position);
+        Assert.Equal(new Vector3(-10, 0, -120), Pos("Shop(Clone)"));
+        Run("wait 3.8");
+        Assert.Equal(1, Engine.SceneObjects.Count(go => go.name.StartsWith("Building") && go.name.EndsWith("(Clone)")));
+        Run("wait 0.3");
+        Assert.Equal(2, Engine.SceneObjects.Count(go => go.name.StartsWith("Building") && go.name.EndsWith("(Clone)")));
+        Assert.True(Find("Car(Clone)"));
+        Run("wait 5.5");
+        Assert.Null(Find("Turret(Clone)"));
+        Run("wait 0.5");
+        Assert.NotNull(Find("Turret(Clone)"));
+        Run("wait 2");
+        Assert.False(goFirst);
+    }
+}

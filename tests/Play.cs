@@ -36,10 +36,12 @@ public abstract class Play
     protected static float W { get { return Screen.width / 2f; } }
     protected static float H { get { return Screen.height / 2f; } }
 
-    // The screen point under which a world point lies, for the main camera.
-    protected static void TapAt(Vector3 world)
+    // Taps the screen point under a world point (raised by the drop of a bomb of that speed).
+    protected static void TapAt(Vector3 world, float bombSpeed = 0f)
     {
         Camera cam = Camera.main;
+        float t = bombSpeed > 0 ? (world - cam.transform.position).magnitude / bombSpeed : 0;
+        world.y += 4.905f * t * t;
         Vector3 v = Quaternion.Inverse(cam.transform.rotation) * (world - cam.transform.position);
         float tan = Mathf.Sin(cam.fieldOfView * Mathf.Deg2Rad / 2) / Mathf.Cos(cam.fieldOfView * Mathf.Deg2Rad / 2);
         float x = (v.x / (v.z * tan * Screen.width / Screen.height) + 1) / 2 * Screen.width, y = (v.y / (v.z * tan) + 1) / 2 * Screen.height;
