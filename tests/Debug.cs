@@ -9,20 +9,12 @@ public class DebugTests : Play
     public void Dbg()
     {
         Start("03 - RandomTop");
-        Run("wait 1.5");
-        TapAt(new Vector3(10, 5, -45));
-        for (int i = 0; i < 16; i++) {
-            Run("wait 0.05");
-            var b = Find("Bomb(Clone)"); var e = Find("Explosion(Clone)");
-            o.WriteLine($"{Time.time:F2} bomb {(b ? b.transform.position.ToString() : "-")} expl {(e ? e.transform.position.ToString() : "-")} p1 {(Find("TargetPiece1") ? 1 : 0)}");
-        }
-        Run("wait 3.5");
-        TapAt(Find("DragonLink1").transform.position + new Vector3(0, 2.5f, 0));
-        for (int i = 0; i < 12; i++) {
-            Run("wait 0.05");
-            var b = Find("Bomb(Clone)"); var e = Find("Explosion(Clone)");
-            o.WriteLine($"{Time.time:F2} bomb {(b ? b.transform.position.ToString() : "-")} expl {(e ? e.transform.position.ToString() : "-")} link {Find("DragonLink1")?.transform.position}");
-        }
+        Run("press Pause", "press Mute");
+        o.WriteLine(System.IO.File.ReadAllText(Prefs));
+        Host.Start("03 - RandomTop", Prefs);
+        o.WriteLine(System.IO.File.ReadAllText(Prefs));
+        Run("wait 0.1");
+        o.WriteLine(Get<AudioSource>("Main Camera").enabled.ToString());
         foreach (var l in Engine.Log) o.WriteLine(l);
     }
 }

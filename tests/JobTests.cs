@@ -262,3 +262,103 @@ public class JobTests3 : Play
         Assert.False(goFirst);
     }
 }
+
+public class JobTests4 : Play
+{
+    [Fact]
+    public void ShopNearThePlayerSwapsInAPooledDetailThatFollowsItAndGoesBack()
+    {
+        Start("03 - RandomTop");
+        Assert.Equal(5, clsPooledExplosions.goExplosion.Length);
+        Assert.DoesNotContain(clsPooledExplosions.goExplosion, go => go.activeSelf);
+        Run("wait 0.1");
+        GameObject goShop = Find("Shop(Clone)"), goLow = goShop.transform.GetChild(0).gameObject;
+        Run("wait 11.5");
+        Assert.False(goLow.activeSelf);
+        GameObject goDetail = Engine.SceneObjects.Single(go => go.name.StartsWith("Detail") && go.name.EndsWith("(Clone)"));
+        Assert.Equal(goShop.transform.position, goDetail.transform.position);
+        Run("wait 1.6");
+        Assert.False(goDetail.activeSelf);
+        Assert.True(goLow.activeSelf);
+    }
+
+    [Fact]
+    public void TurretsAimAndFireAtThePlayerUntilHealthRunsOut()
+    {
+        Start("03 - RandomTop");
+        Transform tfmTurret = Find("Turret").transform;
+        Run("wait 4.1");
+        Vector3 v3ToPlayer = Camera.main.transform.position - tfmTurret.position;
+        v3ToPlayer.y = 0;
+        Assert.True(Vector3.Dot(tfmTurret.forward, v3ToPlayer.normalized) > 0.99f);
+        Assert.Equal(1, Count("EnemyBullet(Clone)"));
+        Run("wait 3");
+        Assert.Equal(4, clsGlobalsPlayer.INST.getHealth());
+        for (int i = 0; i < 200 && Engine.SceneName == "03 - RandomTop"; i++) Run("wait 0.1");
+        Assert.Equal("04 - Score", Engine.SceneName);
+        Assert.Equal(0, clsGlobalsPlayer.INST.getHealth());
+    }
+
+    [Fact]
+    public void CarBrakesBehindAnotherAndWaitsWhileItCannotSqueezeThrough()
+    {
+        Start("03 - RandomTop");
+        GameObject goCar = Get<clsInstantiateObject>("CarSpawner").gobjObjectPrefabs[0];
+        Rigidbody rbBack = Object.Instantiate(goCar, new Vector3(-30, 0.5f, -300), Quaternion.identity).GetComponent<Rigidbody>();
+        Object.Instantiate(goCar, new Vector3(-30, 0.5f, -295.5f), Quaternion.identity);
+        Run("wait 0.1");
+        Assert.Equal(0f, rbBack.velocity.z, 0.01f);
+        Run("wait 0.2");
+        Assert.Equal(10f, rbBack.velocity.z, 0.01f);
+        Run("wait 1");
+        Assert.Equal(20f, rbBack.velocity.z, 0.01f);
+    }
+
+    [Fact]
+    public void HudFollowsScoreHealthAndSuperAttacks()
+    {
+        Start("03 - RandomTop");
+        clsGlobalsPlayer.INST.setAddPoints(7);
+        Run("wait 0.1");
+        Assert.Equal("7", Get<Text>("Score").text);
+        Assert.True(Get<MeshRenderer>("Health3").enabled);
+        Assert.True(Get<MeshRenderer>("Super1").enabled);
+        Assert.False(Get<MeshRenderer>("Super2").enabled);
+        Assert.Equal(Find("Turret").transform.position, Find("ActionLabel(Clone)").transform.position);
+        clsGlobalsGameState.INST.setShuttingDownTrue();
+        clsGlobalsPlayer.INST.setAddPoints(5);
+        Run("wait 0.1");
+        Assert.Equal("7", Get<Text>("Score").text);
+    }
+
+    [Fact]
+    public void PauseMenuStopsTimeAndItsButtonsSwitchMuteResetAndQuit()
+    {
+        Start("03 - RandomTop");
+        GameObject goCam = Find("Main Camera");
+        Run("wait 0.1", "press Pause");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(goCam.activeSelf);
+        Assert.NotNull(Find("PauseCameraParent"));
+        Assert.NotNull(Find("PausePanel"));
+        Assert.Equal("Play", Get<Image>("Pause").sprite.name);
+        float fltZ = Find("PlayerRig").transform.position.z;
+        Run("wait 1", "press Weapon", "press Mute");
+        Assert.Equal(fltZ, Find("PlayerRig").transform.position.z);
+        Assert.Equal(1, Field(goCam.GetComponent<clsSwitchWeapon>(), "intCurrentIndex"));
+        Assert.False(goCam.GetComponent<AudioSource>().enabled);
+        Run("press Pause");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(goCam.activeSelf);
+        Assert.Null(Find("PausePanel"));
+        Run("press Pause", "press Reset");
+        Assert.NotSame(goCam, Find("Main Camera"));
+        Assert.Equal(1f, Time.timeScale);
+        Host.Start("03 - RandomTop", Prefs);
+        Run("wait 3");
+        Assert.False(Get<AudioSource>("Main Camera").enabled);
+        Assert.DoesNotContain(Engine.Log, l => l == "sound Siren" || l == "sound Explosion");
+        Run("press Pause", "press Quit");
+        Assert.True(Engine.QuitRequested);
+    }
+}
