@@ -8,13 +8,10 @@ public class DebugTests : Play
     [Fact]
     public void Dbg()
     {
-        Start("03 - RandomTop");
-        Run("press Pause", "press Mute");
-        o.WriteLine(System.IO.File.ReadAllText(Prefs));
-        Host.Start("03 - RandomTop", Prefs);
-        o.WriteLine(System.IO.File.ReadAllText(Prefs));
+        Start("03 - RandomTop", "highscore=3");
+        clsGlobalsGameState.INST.setLoadNextScene();
         Run("wait 0.1");
-        o.WriteLine(Get<AudioSource>("Main Camera").enabled.ToString());
+        o.WriteLine(Engine.SceneName + " " + Time.timeSinceLevelLoad + " " + (Find("StatsScreen") != null));
         foreach (var l in Engine.Log) o.WriteLine(l);
     }
 }

@@ -362,3 +362,62 @@ public class JobTests4 : Play
         Assert.True(Engine.QuitRequested);
     }
 }
+
+public class JobTests5 : Play
+{
+    [Fact]
+    public void ScoreScreenShowsTheRoundAndContinuesToTheNext()
+    {
+        Start("03 - RandomTop", "highscore=3");
+        clsGlobalsPlayer.INST.setAddPoints(2);
+        clsGlobalsStats.INST.setDestroyed(1);
+        clsGlobalsGameState.INST.setLoadNextScene();
+        Run("wait 0.1");
+        Assert.Equal("04 - Score", Engine.SceneName);
+        Assert.True(Logged("analytics Screen Loaded Score"));
+        Assert.Equal("2", Get<Text>("CurrentScore").text);
+        Assert.Equal("3", Get<Text>("HighScore").text);
+        Assert.False(Get<Text>("Directions").enabled);
+        Run("tap 360 640");
+        Assert.Null(Find("StatsScreen"));
+        Run("wait 2", "tap 360 640");
+        Assert.Null(Find("ScoreScreen"));
+        Assert.Equal("1", Get<Text>("Destroyed1").text);
+        Assert.Contains(Get<Text>("Encouragement").text, Get<clsWordsOfWisdom>("StatsScreen").strWordsOfWsidom);
+        Assert.False(Get<Button>("Video").interactable);
+        Assert.Equal("you have no Highlights this Round", Get<Text>("VideoText").text);
+        Run("press Continue");
+        Assert.Equal("03 - RandomTop", Engine.SceneName);
+        Assert.False(Logged("ad shown"));
+        Run("wait 0.1");
+        Assert.Equal(0, clsGlobalsPlayer.INST.getScore());
+        clsGlobalsGameState.INST.setLoadNextScene();
+        Run("wait 0.1", "key Escape");
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void EffectsAnimateBlinkLoopAndKeepTheirBodiesAsleepOrAwake()
+    {
+        Start("03 - RandomTop");
+        Run("wait 0.1");
+        Transform tfmMill = Find("Windmill").transform;
+        Vector3 v3Up = tfmMill.up;
+        Material mtBeacon = Get<clsBlinkMaterial>("Beacon").mtMaterial;
+        Vector2 v2Offset = mtBeacon.GetTextureOffset("_MainTex");
+        Run("wait 0.04");
+        Assert.Equal(30f, Mathf.Acos(Vector3.Dot(v3Up, tfmMill.up)) * Mathf.Rad2Deg, 0.1f);
+        Assert.NotEqual(v2Offset, mtBeacon.GetTextureOffset("_MainTex"));
+        Assert.Equal(1, Engine.Log.Count(l => l == "sound Siren"));
+        Run("wait 2");
+        Assert.Equal(2, Engine.Log.Count(l => l == "sound Siren"));
+        Assert.True(Engine.SceneObjects.Where(go => go.name.StartsWith("BldgBlock")).All(go => go.GetComponent<Rigidbody>().IsSleeping()));
+        Assert.Null(Find("BldgBlock Flr0 1 0").GetComponent<clsStartAsleep>());
+        Assert.False(Get<Rigidbody>("Turret").IsSleeping());
+        Run("wait 1.2");
+        Assert.True(Find("DamageBlast"));
+        Assert.Equal(1, Engine.Log.Count(l => l == "sound Damage"));
+        Run("wait 0.8");
+        Assert.Equal(2, Engine.Log.Count(l => l == "sound Damage"));
+    }
+}
