@@ -386,6 +386,8 @@ public class JobTests5 : Play
         Assert.Contains(Get<Text>("Encouragement").text, Get<clsWordsOfWisdom>("StatsScreen").strWordsOfWsidom);
         Assert.False(Get<Button>("Video").interactable);
         Assert.Equal("you have no Highlights this Round", Get<Text>("VideoText").text);
+        Run("press Video");
+        Assert.False(Logged("replay played"));
         Run("press Continue");
         Assert.Equal("03 - RandomTop", Engine.SceneName);
         Assert.False(Logged("ad shown"));
