@@ -96,14 +96,9 @@ public class Rigidbody : Component
     private void BreakJoints(float amount, bool torque)
     {
         GameObject go = gameObject;
-        if (go.GetComponent<Joint>() == null) return;
-        List<Joint> broken = null;
-        foreach (Joint j in Engine.Live<Joint>())
-            if (ReferenceEquals(j.gameObject, go) && amount > (torque ? j.breakTorque : j.breakForce))
-                (broken ??= new List<Joint>()).Add(j);
-        if (broken == null) return;
-        foreach (Joint j in broken)
-            if (j != null) { Engine.Message(go, "OnJointBreak", j.breakForce); Object.DestroyImmediate(j); }
+        foreach (Component c in go.comps.ToArray())
+            if (c is Joint j && !j.destroyed && amount > (torque ? j.breakTorque : j.breakForce))
+            { Engine.Message(go, "OnJointBreak", j.breakForce); Object.DestroyImmediate(j); }
     }
 
     internal bool Active => !sleeping && !isKinematic;

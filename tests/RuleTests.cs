@@ -130,7 +130,7 @@ public class RuleTests : Play
     public void RecyclerAndPooledBlockHideTheirObjectsAfterTheirLife()
     {
         Start("03 - RandomTop");
-        GameObject goBlockPrefab = Find("Main Camera").GetComponent<clsWeaponProjectile>() ? Get<clsInstantiateBuilding>("BuildingSpawner").gobjObjectPrefabs[0].GetComponent<clsBuildFloor>().goBldgBlockPrefab : null;
+        GameObject goBlockPrefab = Get<clsInstantiateBuilding>("BuildingSpawner").gobjObjectPrefabs[0].GetComponent<clsBuildFloor>().goBldgBlockPrefab;
         goBlockPrefab.GetComponent<clsPooledBlock>().fltLifeSpan = 1f;
         GameObject goBlock = Object.Instantiate(goBlockPrefab, new Vector3(40, 3, -60), Quaternion.identity);
         goBlock.AddComponent<FixedJoint>();
