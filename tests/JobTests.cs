@@ -6,6 +6,8 @@ using Xunit;
 // One test a job of shared/jobs.md, each through the example's scene where the job lives.
 public class JobTests : Play
 {
+    static Vector3 Pos(string name) { return Find(name).transform.position; }
+
     [Fact]
     public void LoadingScreenHidesItsImageSetsTheResolutionAndLoadsTheTutorial()
     {
@@ -95,10 +97,6 @@ public class JobTests : Play
         Run("swipe 360 100 360 1000");
         Assert.Equal(1, Count("SuperWeapon(Clone)"));
     }
-}
-
-public class JobTests2 : Play
-{
     [Fact]
     public void WeaponButtonSwapsInTheRemoteBombThatASwipePushesAndATapDestroys()
     {
@@ -135,12 +133,6 @@ public class JobTests2 : Play
         Assert.StartsWith("Shell", tfmShell.GetComponent<MeshFilter>().mesh.name);
         Assert.StartsWith("ShellDetail", tfmShell.GetChild(0).GetComponent<MeshFilter>().mesh.name);
     }
-}
-
-public class JobTests3 : Play
-{
-    static Vector3 Pos(string name) { return Find(name).transform.position; }
-
     [Fact]
     public void DelayedBlastBreaksTheNearBuildingAndTheDamageExplosionTogglesInItsBox()
     {
@@ -261,10 +253,6 @@ public class JobTests3 : Play
         Run("wait 2");
         Assert.False(goFirst);
     }
-}
-
-public class JobTests4 : Play
-{
     [Fact]
     public void ShopNearThePlayerSwapsInAPooledDetailThatFollowsItAndGoesBack()
     {
@@ -361,10 +349,6 @@ public class JobTests4 : Play
         Run("press Pause", "press Quit");
         Assert.True(Engine.QuitRequested);
     }
-}
-
-public class JobTests5 : Play
-{
     [Fact]
     public void ScoreScreenShowsTheRoundAndContinuesToTheNext()
     {
