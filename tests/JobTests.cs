@@ -402,8 +402,8 @@ public class JobTests : Play
         Assert.False(Get<Rigidbody>("Turret").IsSleeping());
         Run("wait 1.2");
         Assert.True(Find("DamageBlast"));
-        Assert.Equal(1, Engine.Log.Count(l => l == "sound Damage"));
+        Assert.DoesNotContain("sound Damage", Engine.Log);
         Run("wait 0.8");
-        Assert.Equal(2, Engine.Log.Count(l => l == "sound Damage"));
+        Assert.Equal(1, Engine.Log.Count(l => l == "sound Damage"));
     }
 }
