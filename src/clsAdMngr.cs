@@ -9,10 +9,10 @@ public class clsAdMngr : MonoBehaviour
 
     private void Awake()
     {
-        // The first instance keeps the count across scenes; a later copy removes only itself.
+        // The first instance keeps the count across scenes; a later copy removes its own object.
         if (AD)
         {
-            Destroy(this);
+            Destroy(gameObject);
         }
         else
         {

@@ -378,7 +378,9 @@ public class JobTests : Play
         Run("wait 0.1");
         Assert.Equal(0, clsGlobalsPlayer.INST.getScore());
         clsGlobalsGameState.INST.setLoadNextScene();
-        Run("wait 0.1", "key Escape");
+        Run("wait 0.1");
+        Assert.Equal(1, Count("EncouragementScripts"));
+        Run("key Escape");
         Assert.True(Engine.QuitRequested);
     }
 
