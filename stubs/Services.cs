@@ -25,7 +25,7 @@ namespace Services
     {
         static bool bolRecording, bolKept;
         public static void StartRecording() { bolRecording = true; bolKept = false; }
-        public static void StopRecording() { bolKept = bolRecording; bolRecording = false; }
+        public static void StopRecording() { bolKept |= bolRecording; bolRecording = false; }
         public static void PlayLastRecording() { if (bolKept) Engine.Write("replay played"); }
     }
 }

@@ -189,11 +189,11 @@ public class JobTests : Play
     {
         Start("03 - RandomTop");
         GameObject goPiece3 = Find("TargetPiece3");
-        Run("wait 1");
+        Run("wait 2.6");
+        for (int i = 0; i < 3; i++) { TapAt(Pos("Target") + new Vector3(-1, -5, 6), 40f); Run("wait 0.36"); }
         void Hit(System.Func<bool> done)
         {
-            TapAt(goPiece3.transform.position, 40f);
-            for (int i = 0; i < 20 && !done(); i++) Run("wait 0.1");
+            for (int i = 0; i < 60 && !done(); i++) Run("wait 0.03");
         }
         Hit(() => !Find("TargetPiece1"));
         Assert.Null(Find("TargetPiece1"));
@@ -210,18 +210,20 @@ public class JobTests : Play
         Assert.Equal(RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotation, goPiece3.GetComponent<Rigidbody>().constraints);
         Assert.True(clsGlobalsEveryPlay.INST.bolHighlightReelCreated);
         Assert.True(goPiece3);
-        Run("wait 2");
+        Run("wait 2.1");
         Assert.False(goPiece3);
+        for (int i = 0; i < 300 && Engine.SceneName == "03 - RandomTop"; i++) Run("wait 0.1");
+        Run("tap 360 640", "wait 2", "tap 360 640", "press Video");
+        Assert.True(Logged("replay played"));
     }
 
     [Fact]
     public void BlastOnTheDragonsWeakLinkDropsTheLinksAfterIt()
     {
         Start("03 - RandomTop");
-        Run("wait 5.5");
         GameObject goLink2 = Find("DragonLink2");
-        TapAt(Pos("DragonLink1"), 40f);
-        for (int i = 0; i < 20 && Find("Dragon"); i++) Run("wait 0.1");
+        Run("wait 1.07", "swipe 280 100 446 700");
+        for (int i = 0; i < 40 && Find("Dragon"); i++) Run("wait 0.1");
         Assert.Null(Find("Dragon"));
         Assert.Null(goLink2.transform.parent);
         Assert.False(goLink2.GetComponent<Rigidbody>().isKinematic);
