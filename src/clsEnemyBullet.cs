@@ -55,15 +55,15 @@ public class clsEnemyBullet : MonoBehaviour
             (this.fltTimeAtLastSpawn < Time.timeSinceLevelLoad))
         {
             this.intAmmo--;
-            this.clsTranslateBullet.setInitialize(
-                this.tfrmPlayer,
-                this.fltBulletSpeed
-            );
             GameObject goProjex = Instantiate(
                         this.gobjProjectilePrefab,
                         this.tfrmCanon.position,
                         this.tfrmCanon.rotation
                     ) as GameObject;
+            goProjex.GetComponent<clsBullet>().setInitialize(
+                this.tfrmPlayer,
+                this.fltBulletSpeed
+            );
  
             Destroy(
                 goProjex,

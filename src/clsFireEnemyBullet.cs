@@ -51,15 +51,15 @@ public class clsFireEnemyBullet : MonoBehaviour
             (this.fltTimeAtLastShot < Time.timeSinceLevelLoad))
         {
             this.intAmmo--;
-            this.clsTranslateBullet.setInitialize(
-                this.tfrmPlayer,
-                this.fltBulletSpeed
-            );
             GameObject goProjex = Instantiate(
                         this.gobjProjectilePrefab,
                         this.THISTRANSFORM.position,
                         this.THISTRANSFORM.rotation
                     ) as GameObject;
+            goProjex.GetComponent<clsBullet>().setInitialize(
+                this.tfrmPlayer,
+                this.fltBulletSpeed
+            );
  
             Destroy(
                 goProjex,
