@@ -75,7 +75,9 @@ public class clsInstantiateObject : MonoBehaviour
  
 	private void createObject()
 	{
-        if (getPositionClear())
+        // An intMaxToInstantiate of 0 means no limit.
+        if (getPositionClear() &&
+            ((this.intObjectCount < this.intMaxToInstantiate) || (this.intMaxToInstantiate == 0)))
         {
             int intAdjRandomChance = 0;
             if (this.bolUseSpawnFrequencyModifier)

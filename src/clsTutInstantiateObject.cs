@@ -71,7 +71,8 @@ public class clsTutInstantiateObject : MonoBehaviour
 			
 	private void createObject()
 	{
-		if (getPositionClear())
+		// An intMaxToInstantiate of 0 means there is no cap.
+		if (getPositionClear() && (intObjectCount < intMaxToInstantiate || intMaxToInstantiate == 0))
 		{
 			int intRandom;
 			if (bolUseSpawnFrequencyModifier)
