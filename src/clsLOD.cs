@@ -29,7 +29,9 @@ public class clsLOD : MonoBehaviour
             Collider other
         )
     {
-        if (other.tag == strLODTag)
+        // A second LOD collider entering while a detail shows leaves that detail in place.
+        if ((!bolAddedDetails) &&
+            (other.tag == strLODTag))
         {
             // The pool writes the slot it handed out into uintShellPoolIndex. Every later call on
             // this group must pass that same index.
@@ -103,6 +105,10 @@ public class clsLOD : MonoBehaviour
         {
             if (bolAddedDetails)
             {
+                if (bolReplaceChild)
+                {
+                    goChildGameObject.SetActive(true);
+                }
                 clsPooledDetails.POOL.getGroup(
                     IDX
                 ).setRecyclePooled(

@@ -11,7 +11,8 @@ public class clsPooledBlock : MonoBehaviour
 
 	public void setDisable()
 	{
-		Destroy(THISGAMEOBJECT.GetComponent<FixedJoint>());
+		// The first goes at once, so the second call finds the block's other joint.
+		DestroyImmediate(THISGAMEOBJECT.GetComponent<FixedJoint>());
 		Destroy(THISGAMEOBJECT.GetComponent<FixedJoint>());
 
 		THISRIGIDBODY.isKinematic = true;

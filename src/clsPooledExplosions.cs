@@ -17,11 +17,12 @@ public class clsPooledExplosions : MonoBehaviour {
 	//-----------------
 	void Awake()
 	{
-		// Only the first instance becomes POOL; a later duplicate destroys its object yet still
-		// builds its own arrays below, replacing the shared static ones.
+		// Only the first instance becomes POOL and builds the shared arrays; a later duplicate
+		// destroys its object.
 		if(POOL)
 		{
 			Destroy(gameObject);
+			return;
 		}
 		else
 		{

@@ -10,6 +10,12 @@ public class clsPooledObject : MonoBehaviour {
 	/// started.
 	/// </summary>
 	IEnumerator ieCoRoutine;
+	Vector3 v3StartScale;
+	//---------------
+	void Awake()
+	{
+		v3StartScale = THISTRANSFORM.localScale;
+	}
 	//---------------
 	public void setTransform(Transform tfmObject)
 	{
@@ -55,7 +61,7 @@ public class clsPooledObject : MonoBehaviour {
 	//----------
 	public void setScale()
 	{
-		THISTRANSFORM.localScale = new Vector3(1f, 1f, 1f);
+		THISTRANSFORM.localScale = v3StartScale;
 	}
 	//---------------
 	IEnumerator wiatToRecycle(float fltWait)

@@ -22,6 +22,7 @@ public class clsPooledShells : MonoBehaviour {
 		if(POOL)
 		{
 			Destroy(gameObject);
+			return;
 		}
 		else
 		{
