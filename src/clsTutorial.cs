@@ -63,11 +63,11 @@ public class clsTutorial : MonoBehaviour
 		
 		intCurrentTutorial++;
 		
-		// After the last screen the fixed scene loads. The index then equals the length, so no
+		// After the last screen strNextScene loads. The index then equals the length, so no
 		// screen is re-shown.
 		if (intCurrentTutorial == goTutorials.Length)
 		{
-			Application.LoadLevel("03 - RandomTop");
+			Application.LoadLevel(strNextScene);
 		}
 		else
 		{

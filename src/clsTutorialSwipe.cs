@@ -41,7 +41,7 @@ public class clsTutorialSwipe : MonoBehaviour
 			// Moves left intMoveDistance units per frame, so the speed follows the frame rate.
 			imgFinger.rectTransform.anchoredPosition = new Vector2 (imgFinger.rectTransform.anchoredPosition.x - intMoveDistance, imgFinger.rectTransform.anchoredPosition.y);
 			
-			if (imgFinger.rectTransform.anchoredPosition.x < v2EndPosition.x)
+			if (imgFinger.rectTransform.anchoredPosition.x - v2StartPosition.x < v2EndPosition.x)
 			{
 				bolGoSwipe = false;
 				// Fires the weapon once per pass, to the right from its target.
