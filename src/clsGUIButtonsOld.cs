@@ -118,7 +118,7 @@ public class clsGUIButtonsOld : MonoBehaviour
     
     private void QuitButton()
 	{
-		intButtonNumber = 4;
+		intButtonNumber = 2;
     	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHieght), "QUIT", gstlButtonStyle))
     	{
     		clsGlobalsGameState.INST.SetQuitGame();
