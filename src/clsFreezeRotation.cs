@@ -20,10 +20,11 @@ public class clsFreezeRotation : MonoBehaviour
     private void Update()
     {
         // Restoring the stored rotation first discards any rotation other code applied since the
-        // last frame. Each frame then adds fltRotation degrees about local v3RotDirection.
+        // last frame. It then turns fltRotation degrees a second about local v3RotDirection, or a
+        // frame when bolUseDeltaTime is off.
         THISTRANSFORM.rotation = qStartRotation;
         THISTRANSFORM.Rotate(
-            v3RotDirection * fltRotation
+            v3RotDirection * fltRotation * (bolUseDeltaTime ? Time.deltaTime : 1f)
         );
         qStartRotation = THISTRANSFORM.rotation;
     }//Update()

@@ -25,9 +25,12 @@ public class JobTests : Play
     public void TutorialShowsTheHighScoreAndStepsThroughItsScreensOnTaps()
     {
         Start("02 - Tutorial", "highscore=42");
+        Get<clsTutInstantiateObject>("CarSpawner").intMaxToInstantiate = 1;
         Run("wait 0.5");
         Assert.Equal("42", Get<Text>("HighScore").text);
         Assert.Equal(1, Count("TutSuperWeapon(Clone)"));
+        Assert.Equal(-300f, Get<Image>("SwipeFinger").rectTransform.anchoredPosition.x);
+        GameObject goCar = Find("TutCar(Clone)");
         Run("tap 360 640");
         Assert.NotNull(Find("TutorialSwipe"));
         Run("wait 1", "tap 360 640");
@@ -38,6 +41,8 @@ public class JobTests : Play
         Assert.False(goBullet.activeSelf);
         Run("wait 1.2");
         Assert.True(goBullet.activeSelf);
+        Run("wait 2");
+        Assert.DoesNotContain(Engine.SceneObjects, go => go.name == "TutCar(Clone)" && go != goCar);
         Run("tap 360 640", "tap 360 640");
         Assert.Equal("03 - RandomTop", Engine.SceneName);
         Start("02 - Tutorial");
@@ -267,6 +272,13 @@ public class JobTests : Play
         Assert.False(goLow.activeSelf);
         GameObject goDetail = Engine.SceneObjects.Single(go => go.name.StartsWith("Detail") && go.name.EndsWith("(Clone)"));
         Assert.Equal(goShop.transform.position, goDetail.transform.position);
+        GameObject goOther = new GameObject("OtherProbe");
+        goOther.tag = "LOD";
+        goOther.AddComponent<SphereCollider>().isTrigger = true;
+        goOther.AddComponent<Rigidbody>().isKinematic = true;
+        goOther.transform.position = goShop.transform.position;
+        Run("wait 0.1");
+        Assert.Equal(goDetail, Engine.SceneObjects.Single(go => go.name.StartsWith("Detail") && go.name.EndsWith("(Clone)")));
         Run("wait 1.6");
         Assert.False(goDetail.activeSelf);
         Assert.True(goLow.activeSelf);
@@ -277,6 +289,7 @@ public class JobTests : Play
     {
         Start("03 - RandomTop");
         Transform tfmTurret = Find("Turret").transform;
+        clsBullet blPrefab = Get<clsEnemyBullet>("Turret").gobjProjectilePrefab.GetComponent<clsBullet>();
         Run("wait 4.1");
         Vector3 v3ToPlayer = Camera.main.transform.position - tfmTurret.position;
         v3ToPlayer.y = 0;
@@ -287,6 +300,7 @@ public class JobTests : Play
         for (int i = 0; i < 200 && Engine.SceneName == "03 - RandomTop"; i++) Run("wait 0.1");
         Assert.Equal("04 - Score", Engine.SceneName);
         Assert.Equal(0, clsGlobalsPlayer.INST.getHealth());
+        Assert.Null(Field(blPrefab, "tfrmTarget"));
     }
 
     [Fact]
@@ -396,7 +410,7 @@ public class JobTests : Play
         Material mtBeacon = Get<clsBlinkMaterial>("Beacon").mtMaterial;
         Vector2 v2Offset = mtBeacon.GetTextureOffset("_MainTex");
         Run("wait 0.04");
-        Assert.Equal(30f, Mathf.Acos(Vector3.Dot(v3Up, tfmMill.up)) * Mathf.Rad2Deg, 0.1f);
+        Assert.Equal(1f, Mathf.Acos(Vector3.Dot(v3Up, tfmMill.up)) * Mathf.Rad2Deg, 0.1f);
         Assert.NotEqual(v2Offset, mtBeacon.GetTextureOffset("_MainTex"));
         Assert.Equal(1, Engine.Log.Count(l => l == "sound Siren"));
         Run("wait 2");

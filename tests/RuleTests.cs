@@ -85,6 +85,7 @@ public class RuleTests : Play
     public void SpawnerWaitsWhileItsClearanceSphereIsBlocked()
     {
         Start("03 - RandomTop");
+        Get<clsInstantiateObject>("CarSpawner").intMaxToInstantiate = 2;
         Run("wait 0.1");
         GameObject goFirst = Find("Car(Clone)");
         GameObject goBlock = new GameObject("Blocker");
@@ -97,7 +98,9 @@ public class RuleTests : Play
         Assert.Equal(1, Count("Car(Clone)"));
         Object.Destroy(goBlock);
         Run("wait 3");
-        Assert.Contains(Engine.SceneObjects, go => go.name == "Car(Clone)" && go != goFirst);
+        GameObject goSecond = Engine.SceneObjects.Single(go => go.name == "Car(Clone)" && go != goFirst);
+        Run("wait 3");
+        Assert.DoesNotContain(Engine.SceneObjects, go => go.name == "Car(Clone)" && go != goFirst && go != goSecond);
     }
 
     [Fact]
@@ -133,6 +136,7 @@ public class RuleTests : Play
         GameObject goBlockPrefab = Get<clsInstantiateBuilding>("BuildingSpawner").gobjObjectPrefabs[0].GetComponent<clsBuildFloor>().goBldgBlockPrefab;
         goBlockPrefab.GetComponent<clsPooledBlock>().fltLifeSpan = 1f;
         GameObject goBlock = Object.Instantiate(goBlockPrefab, new Vector3(40, 3, -60), Quaternion.identity);
+        goBlock.AddComponent<FixedJoint>();
         goBlock.AddComponent<FixedJoint>();
         Run("wait 1.1");
         Assert.False(goBlock.activeSelf);
