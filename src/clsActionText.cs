@@ -15,7 +15,7 @@ public class clsActionText : MonoBehaviour
             goTextPrefab,
             THISTRANSFORM.position,
             Quaternion.identity
-        ) as GameObject;
+        );
         tfmAttack = this.goTextPrefab.transform;
     }//Start()
 

@@ -64,7 +64,7 @@ public class clsBuildFloor : MonoBehaviour {
 						// column 0 sits at start plus (5, 10, 0).
 						v3BlockPosition = new Vector3(v3StartPosition.x+intRows*fltBlockSize, v3StartPosition.y+intFloors*fltBlockSize, v3StartPosition.z+intColumns*fltBlockSize);
 						
-						goBldgFloor[intBlockCount] = Instantiate(goBldgBlockPrefab, v3BlockPosition, Quaternion.identity) as GameObject;
+						goBldgFloor[intBlockCount] = Instantiate(goBldgBlockPrefab, v3BlockPosition, Quaternion.identity);
 						goBldgFloor[intBlockCount].GetComponent<clsAssignBlockColor>().rbcBlockColor = THISRANDOMBLOCKCOLOR;
 						goBldgFloor[intBlockCount].transform.parent = THISTRANSFORM;
 						// The name holds the floor, the 1-based slot within that floor, and the

@@ -82,7 +82,7 @@ public class clsBuildShellFloors : MonoBehaviour {
 					{
 						v3BlockPosition = new Vector3(v3StartPosition.x+intRows*fltBlockSize, v3StartPosition.y+intFloors*fltBlockSize, v3StartPosition.z+intColumns*fltBlockSize);
 						
-						goBldgFloor[intBlockCount] = Instantiate(goBldgBlockPrefab, v3BlockPosition, Quaternion.identity) as GameObject;
+						goBldgFloor[intBlockCount] = Instantiate(goBldgBlockPrefab, v3BlockPosition, Quaternion.identity);
 						goBldgFloor[intBlockCount].GetComponent<clsAssignShellColor>().rscShellColor = THISRANDOMSHELLCOLOR;
 						goBldgFloor[intBlockCount].transform.parent = THISTRANSFORM;
 						goBldgFloor[intBlockCount].name = "BldgBlock Flr" + intFloors + " " + (intBlockCount - (intFloors * intBlocksPerFloor)+1) + " " + intBlockCount;

@@ -23,7 +23,7 @@ public class clsDestroyOnCollision : MonoBehaviour {
 			// assigned. Without it, the object survives.
 			if (collision.collider.gameObject.tag == strNoBangTag)
 			{
-				if(((clsSpawnOnDestroy)sodRemoveBang))								// If I have an object for cleaning up the Bang remove
+				if(sodRemoveBang)								// If I have an object for cleaning up the Bang remove
 				{
 					sodRemoveBang.setGoOutWithABang(false);
 					Destroy(gameObject);

@@ -19,7 +19,7 @@ public class clsDestroyOnCollisionExclusive : MonoBehaviour {
 			if (collision.collider.gameObject.tag == strNoBangTag)
 			{
 				// Without sodRemoveBang, a clean-up hit leaves the object intact.
-				if(((clsSpawnOnDestroy)sodRemoveBang))									// If I have an object for cleaning up the Bang remove
+				if(sodRemoveBang)									// If I have an object for cleaning up the Bang remove
 				{
 					sodRemoveBang.setGoOutWithABang(false);
 					Destroy(gameObject);

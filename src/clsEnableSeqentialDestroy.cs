@@ -13,7 +13,7 @@ public class clsEnableSeqentialDestroy : MonoBehaviour {
 	{
 		// The prefab field is overwritten with the spawned instance, so later toggles and
 		// OnDestroy act on the instance, not the asset.
-		goAttackPrefab = Instantiate(goAttackPrefab, tfmHitBlock.position, Quaternion.identity) as GameObject;
+		goAttackPrefab = Instantiate(goAttackPrefab, tfmHitBlock.position, Quaternion.identity);
 		tfmAttack = goAttackPrefab.transform;
 	}
 	

@@ -59,7 +59,7 @@ public class clsEnemyBullet : MonoBehaviour
                         this.gobjProjectilePrefab,
                         this.tfrmCanon.position,
                         this.tfrmCanon.rotation
-                    ) as GameObject;
+                    );
             goProjex.GetComponent<clsBullet>().setInitialize(
                 this.tfrmPlayer,
                 this.fltBulletSpeed

@@ -55,7 +55,7 @@ public class clsFireEnemyBullet : MonoBehaviour
                         this.gobjProjectilePrefab,
                         this.THISTRANSFORM.position,
                         this.THISTRANSFORM.rotation
-                    ) as GameObject;
+                    );
             goProjex.GetComponent<clsBullet>().setInitialize(
                 this.tfrmPlayer,
                 this.fltBulletSpeed

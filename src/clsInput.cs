@@ -120,7 +120,7 @@ public class clsInput : MonoBehaviour {
 		// bolMousePressed guards against a release whose press was never seen.
 		if(bolMousePressed && Input.GetMouseButtonUp(0)){
 
-			v2EndPos = (Vector2)Input.mousePosition;	//GET THE END OF THE SWIPE
+			v2EndPos = Input.mousePosition;	//GET THE END OF THE SWIPE
 			if(getIfPlayerSwiped()){
 				
 				setScreenSwipe (new Vector3(Input.mousePosition.x, 0f, Input.mousePosition.y));

@@ -45,7 +45,7 @@ public class clsInstantiateBuilding : MonoBehaviour
                 gobjObjectPrefabs[clsFrameRate.getBuildingToSpawn()],
                 v3BldgLocation,
                 Quaternion.identity
-            ) as GameObject;
+            );
 
         Destroy(
             goTile,

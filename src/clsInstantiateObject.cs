@@ -84,7 +84,7 @@ public class clsInstantiateObject : MonoBehaviour
             {
                 // Scaled by the global frequency: 200 × 0.5 = 100.
                 intAdjRandomChance = (int)(
-                    (float)this.intRandomChance *
+                    this.intRandomChance *
                         clsGlobalsGameplay.INST.getSpawnFrequency()
                 );
             } else
@@ -107,14 +107,14 @@ public class clsInstantiateObject : MonoBehaviour
                             gobjObjectPrefabs[0],
                             THISTRANSFORM.position,
                             Quaternion.Euler(0f, this.fltPrefabYRotation, 0f)
-                        ) as GameObject;
+                        );
                 } else
                 {
                     goTile = Instantiate(
                             gobjObjectPrefabs[0],
                             v3NextPosition,
                             Quaternion.Euler(0f, this.fltPrefabYRotation, 0f)
-                        ) as GameObject;
+                        );
                 }
                 Destroy(
                     goTile,

@@ -20,7 +20,7 @@ public class clsInstantiateScenery : MonoBehaviour
                     this.gobjSetPiecePrefab,
                     v3BuildingPosition,
                     THISTRANSFORM.rotation
-                ) as GameObject;
+                );
 
             // Outlives the building by 1.5 s when the lifespans match: 15.5 s against 17 s.
             Destroy(

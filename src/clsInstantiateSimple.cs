@@ -53,7 +53,7 @@ public class clsInstantiateSimple : MonoBehaviour
                             ],
                             THISTRANSFORM.position,
                             Quaternion.Euler(0f, this.fltPrefabYRotation, 0f)
-                        ) as GameObject;
+                        );
 
                     Destroy(
                         go,

@@ -47,7 +47,7 @@ public class clsPooledExplosions : MonoBehaviour {
 		
 		for(uint w = 0; w < uintMaxObjects+1; w++)
 		{
-			goExplosion[w] = Instantiate(goPrefab) as GameObject;
+			goExplosion[w] = Instantiate(goPrefab);
 			poPooledObject[w] = goExplosion[w].GetComponent<clsPooledObject>();
 			goExplosion[w].SetActive(false);
 		}

@@ -24,7 +24,7 @@ public class clsPooledGroup : MonoBehaviour {
 		for(uint q = 0; q < intSize; q++)
 		{
 			intType = (intType +1) % goPrefab.Length;
-			GameObject clone = Instantiate(goPrefab[intType]) as GameObject;
+			GameObject clone = Instantiate(goPrefab[intType]);
 			poPool[q] = clone.GetComponent<clsPooledObject>();
 			clone.SetActive(false);
 		}

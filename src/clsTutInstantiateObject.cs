@@ -89,11 +89,11 @@ public class clsTutInstantiateObject : MonoBehaviour
 				GameObject myClone;
 				if (v3InstantiateOffset == Vector3.zero)
 				{
-					myClone = Instantiate (gobjObjectPrefabs[0], THISTRANSFORM.position, Quaternion.Euler (0, fltPrefabYRotation, 0)) as GameObject;
+					myClone = Instantiate (gobjObjectPrefabs[0], THISTRANSFORM.position, Quaternion.Euler (0, fltPrefabYRotation, 0));
 				}
 				else
 				{
-					myClone = Instantiate (gobjObjectPrefabs[0], v3NextPosition, Quaternion.Euler (0, fltPrefabYRotation, 0)) as GameObject;
+					myClone = Instantiate (gobjObjectPrefabs[0], v3NextPosition, Quaternion.Euler (0, fltPrefabYRotation, 0));
 				}
 				
 				Destroy(myClone, fltLifeSpan);

@@ -40,7 +40,7 @@ public class clsTutInstantiateSimple : MonoBehaviour
 			if (getChanceToSpawn())
 			{
 				intObjectCount++;
-				GameObject myClone = Instantiate (gobjObjectPrefabs[getCoinToss()], THISTRANSFORM.position, Quaternion.Euler (0, fltPrefabYRotation, 0)) as GameObject;
+				GameObject myClone = Instantiate (gobjObjectPrefabs[getCoinToss()], THISTRANSFORM.position, Quaternion.Euler (0, fltPrefabYRotation, 0));
 				Destroy(myClone, fltLifeSpan);
 			}
 		}

@@ -20,7 +20,7 @@ public class clsWeaponProjectile : MonoBehaviour
 		if (intCurrentShots < intMaxShots)
 		{
 			intCurrentShots++;
-			GameObject object_instance = (GameObject)(Instantiate (objProjectilePrefab, THISTRANSFORM.position, THISTRANSFORM.rotation));
+			GameObject object_instance = Instantiate (objProjectilePrefab, THISTRANSFORM.position, THISTRANSFORM.rotation);
 			// The prefab must carry clsBombInventory and a Rigidbody. The projectile keeps a link
 			// back to this weapon.
 			object_instance.GetComponent<clsBombInventory>().wpAmmoReset = gameObject.GetComponent<clsWeaponProjectile>();

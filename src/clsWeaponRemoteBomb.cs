@@ -46,7 +46,7 @@ public class clsWeaponRemoteBomb : MonoBehaviour {
 
 			if(!cblDefensiveLaser.DefensiveLaser(rayInput)){
 				//INSTANTIATE THE FIRST VERSION OF THE BOMB
-				GameObject goProjectile = (GameObject)Instantiate(objProjectilePrefab, THISTRANSFORM.position, THISTRANSFORM.rotation);
+				GameObject goProjectile = Instantiate(objProjectilePrefab, THISTRANSFORM.position, THISTRANSFORM.rotation);
 
                 // Scale, position, mass and force are set after spawning, so the prefab's own
                 // values are overridden.
