@@ -19,14 +19,14 @@ public class clsEnemyBullet : MonoBehaviour
     public float fltTimeToFirstShot = 1.0f;
     public float fltTimeBetweenShots = 2.0f;
     public float fltTimeToLastShot = 5.0f;
-    private float fltTimeAtLastSpawn = 0f;
+    private float fltTimeOfNextShot = 0f;
 
 
 	// Use this for initialization
 	private void Start ()
     {
         this.tfrmPlayer = clsGlobalsCamera.INST.tfrmPlayer;
-        this.setTimeAtLastSpawn(
+        this.setNextShotTime(
             this.fltTimeToFirstShot
         );
         // Turns the Inspector duration into an absolute deadline. With the default of 5, firing
@@ -40,7 +40,7 @@ public class clsEnemyBullet : MonoBehaviour
     {
         this.setPointTurretAndCanon();
 
-        // This is only the outer window; createObject also waits for fltTimeAtLastSpawn.
+        // This is only the outer window; createObject also waits for fltTimeOfNextShot.
         if (this.fltTimeToLastShot >= Time.timeSinceLevelLoad)
         {
             createObject();
@@ -52,7 +52,7 @@ public class clsEnemyBullet : MonoBehaviour
 	{
         if ((this.intAmmo != 0) && 
             (!this.cwsGroundCheck.bolHitByExplosion)&&
-            (this.fltTimeAtLastSpawn < Time.timeSinceLevelLoad))
+            (this.fltTimeOfNextShot < Time.timeSinceLevelLoad))
         {
             this.intAmmo--;
             GameObject goProjex = Instantiate(
@@ -69,20 +69,17 @@ public class clsEnemyBullet : MonoBehaviour
                 goProjex,
                 this.fltBulletLifeSpan
             );
-            this.setTimeAtLastSpawn(
+            this.setNextShotTime(
                 this.fltTimeBetweenShots
             );
         }//IF
     }//createObject()
 
 
-    /// <summary>
-    /// Despite the name, this stores the earliest time of the next shot.
-    /// </summary>
-    private void setTimeAtLastSpawn(float fltTimeToNextShot)
+    private void setNextShotTime(float fltTimeToNextShot)
     {
-        this.fltTimeAtLastSpawn = Time.timeSinceLevelLoad + fltTimeToNextShot;
-    }//setTimeAtLastSpawn()
+        this.fltTimeOfNextShot = Time.timeSinceLevelLoad + fltTimeToNextShot;
+    }//setNextShotTime()
 
 
     private void setPointTurretAndCanon()

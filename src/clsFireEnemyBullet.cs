@@ -13,7 +13,7 @@ public class clsFireEnemyBullet : MonoBehaviour
     public float fltBulletSpeed;
     public float fltBulletLifeSpan;
     private float fltTimeToLastShot = 0f;
-    private float fltTimeAtLastShot = 0f;
+    private float fltTimeOfNextShot = 0f;
     public int intAmmo = 2;
     public float fltTimeToFirstShot = 1.0f;
     public float fltTimeBetweenShots = 2.0f;
@@ -48,7 +48,7 @@ public class clsFireEnemyBullet : MonoBehaviour
 	{
         // Shots come at least fltTimeBetweenShots apart; the first comes after fltTimeToFirstShot.
         if ((this.intAmmo != 0) &&
-            (this.fltTimeAtLastShot < Time.timeSinceLevelLoad))
+            (this.fltTimeOfNextShot < Time.timeSinceLevelLoad))
         {
             this.intAmmo--;
             GameObject goProjex = Instantiate(
@@ -72,7 +72,6 @@ public class clsFireEnemyBullet : MonoBehaviour
 
     private void setNextShotTime(float fltTimeToNextShot)
     {
-        // fltTimeAtLastShot holds the next allowed shot time, not the last one.
-        this.fltTimeAtLastShot = Time.timeSinceLevelLoad + fltTimeToNextShot;
+        this.fltTimeOfNextShot = Time.timeSinceLevelLoad + fltTimeToNextShot;
     }//setNextShotTime()
 }//CLASS

@@ -14,13 +14,13 @@ public class clsInstantiateSimple : MonoBehaviour
     public float fltInitialInstantiation = 0f;
     public float fltLifeSpan = 15.5f;
     public int intChanceToSpawn = 33;
-    private float fltTimeAtLastSpawn = 0.0f;
+    private float fltTimeOfNextSpawn = 0.0f;
     private int intObjectCount = 0;
 
     private void Start()
     {
         // The check in createObject is strictly less-than, so the call in Start never spawns.
-        this.fltTimeAtLastSpawn = Time.timeSinceLevelLoad + this.fltInitialInstantiation;
+        this.fltTimeOfNextSpawn = Time.timeSinceLevelLoad + this.fltInitialInstantiation;
         createObject();
     }//Start()
 
@@ -36,14 +36,14 @@ public class clsInstantiateSimple : MonoBehaviour
 
     private void createObject()
     {
-        if (this.fltTimeAtLastSpawn < Time.timeSinceLevelLoad)
+        if (this.fltTimeOfNextSpawn < Time.timeSinceLevelLoad)
         {
             // An intMaxToInstantiate of 0 means no limit.
             if ((this.intObjectCount < this.intMaxToInstantiate) || (this.intMaxToInstantiate == 0))
             {
                 // The timer restarts before the roll, so a failed roll still waits a full
                 // interval.
-                setTimeAtLastSpawn();
+                setNextSpawnTime();
                 if (getChanceToSpawn())
                 {
                     this.intObjectCount++;
@@ -81,10 +81,10 @@ public class clsInstantiateSimple : MonoBehaviour
     }//getCoinToss()
 
 
-    private void setTimeAtLastSpawn()
+    private void setNextSpawnTime()
     {
-        this.fltTimeAtLastSpawn = Time.timeSinceLevelLoad + this.fltInstantiateInterval;
-    }//setTimeAtLastSpawn()
+        this.fltTimeOfNextSpawn = Time.timeSinceLevelLoad + this.fltInstantiateInterval;
+    }//setNextSpawnTime()
 
 
     /// <summary>

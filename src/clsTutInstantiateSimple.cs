@@ -14,13 +14,13 @@ public class clsTutInstantiateSimple : MonoBehaviour
 
 	public GameObject[]		gobjObjectPrefabs;
 
-	private float			fltTimeAtLastSpawn;
+	private float			fltTimeOfNextSpawn;
 	private int				intObjectCount;
 	
 	void Start()
 	{
 		// The first spawn waits fltInitialInstantiation seconds after the level loads.
-		fltTimeAtLastSpawn = Time.timeSinceLevelLoad + fltInitialInstantiation;
+		fltTimeOfNextSpawn = Time.timeSinceLevelLoad + fltInitialInstantiation;
 		createObject();
 	}
 	
@@ -32,10 +32,10 @@ public class clsTutInstantiateSimple : MonoBehaviour
 	private void createObject()
 	{
 		// An intMaxToInstantiate of 0 means there is no cap.
-		if (fltTimeAtLastSpawn < Time.timeSinceLevelLoad && (intObjectCount < intMaxToInstantiate || intMaxToInstantiate == 0))
+		if (fltTimeOfNextSpawn < Time.timeSinceLevelLoad && (intObjectCount < intMaxToInstantiate || intMaxToInstantiate == 0))
 		{
 			// The timer restarts before the roll, so a failed roll still waits a full interval.
-			setTimeAtLastSpawn();
+			setNextSpawnTime();
 			
 			if (getChanceToSpawn())
 			{
@@ -57,9 +57,9 @@ public class clsTutInstantiateSimple : MonoBehaviour
 		return Random.Range (0, gobjObjectPrefabs.Length);
 	}
 	
-	private void setTimeAtLastSpawn()
+	private void setNextSpawnTime()
 	{
-		fltTimeAtLastSpawn = Time.timeSinceLevelLoad + fltInstantiateInterval;
+		fltTimeOfNextSpawn = Time.timeSinceLevelLoad + fltInstantiateInterval;
 	}
 	
 	void OnDrawGizmos()
