@@ -29,10 +29,10 @@ public class clsBuildFloor : MonoBehaviour {
 	void OnDrawGizmos()
 	{
 		THISTRANSFORM = transform;
-		CreateBuildig();
+		CreateBuilding();
 	}
 	
-	void CreateBuildig ()
+	void CreateBuilding ()
 	{
 		// A rebuild first destroys every block recorded from the previous build.
 		if (!bolDidWeBuildit)

@@ -46,13 +46,13 @@ public class clsBuildShellFloors : MonoBehaviour {
 	void OnDrawGizmos()
 	{
 		THISTRANSFORM = transform;
-		CreateBuildig();
+		CreateBuilding();
 	}
 	
 	/// <summary>
 	/// Same build as clsBuildFloor, plus a Y rotation per slot within each floor.
 	/// </summary>
-	void CreateBuildig ()
+	void CreateBuilding ()
 	{
 		if (!bolDidWeBuildit)
 		{

@@ -88,20 +88,20 @@ public class clsEnemyBullet : MonoBehaviour
         if (!this.cwsGroundCheck.bolHitByExplosion)
         {
             //Point the turret at the player.
-            Vector3 v3_otg = new Vector3(
+            Vector3 v3PlayerLevel = new Vector3(
                     this.tfrmPlayer.position.x,
                     this.THISTRANSFORM.position.y,//ORIGIN
                     this.tfrmPlayer.position.z
                 );
-            Vector3 v3_disttotarg = v3_otg - this.THISTRANSFORM.position;
+            Vector3 v3ToPlayer = v3PlayerLevel - this.THISTRANSFORM.position;
             // Turns at most 0.1 radians per frame toward the player, so the turn rate depends on
             // frame rate.
-            Vector3 v3_cropdist = Vector3.RotateTowards(
+            Vector3 v3NewForward = Vector3.RotateTowards(
                 this.THISTRANSFORM.forward,//ORIGIN
-                v3_disttotarg, 0.1f, 0.0f
+                v3ToPlayer, 0.1f, 0.0f
             );
             this.THISTRANSFORM.rotation = Quaternion.LookRotation(
-                v3_cropdist
+                v3NewForward
             );
             //Point the canon
             this.tfrmCanon.LookAt(

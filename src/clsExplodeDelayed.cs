@@ -26,7 +26,7 @@ public class clsExplodeDelayed : MonoBehaviour {
 
 	private void Start () {
 
-		StartCoroutine( wiatToEXPLODE(fltDelay) );
+		StartCoroutine( waitToExplode(fltDelay) );
 	}
 
 	void setExplosion () {
@@ -51,7 +51,7 @@ public class clsExplodeDelayed : MonoBehaviour {
 		}
 	}
 
-	IEnumerator wiatToEXPLODE(float fltWait) {
+	IEnumerator waitToExplode(float fltWait) {
 
 		yield return new WaitForSeconds(fltWait);
 		setExplosion();

@@ -13,7 +13,7 @@ public class clsGUIButtonsOld : MonoBehaviour
 	
 	private		int 			intButtonWidth;
 	private		int				intButtonXMargin;
-	private		int				intButtonHieght;
+	private		int				intButtonHeight;
 	private		int				intButtonYMargin;
 	public		int				intButtonNumber;
 	public		int				intTotalButtons = 3;
@@ -32,9 +32,9 @@ public class clsGUIButtonsOld : MonoBehaviour
 		intButtonXMargin = (Screen.width - intButtonWidth * intTotalButtons);
 		intButtonXMargin /= intTotalButtons+1;
 
-		intButtonHieght = (int)(Screen.height * fltButtonHeightPercent);
+		intButtonHeight = (int)(Screen.height * fltButtonHeightPercent);
 		// Integer division throughout: 1280 high at 0.1 gives 128-pixel buttons and a 32 margin.
-		intButtonYMargin = intButtonHieght/4;
+		intButtonYMargin = intButtonHeight/4;
 		
 		gobjPauseCameraParent.transform.eulerAngles = Vector3.zero;
 		gobjPauseCameraParent.SetActive(false);
@@ -81,7 +81,7 @@ public class clsGUIButtonsOld : MonoBehaviour
 	{
 		intButtonNumber = 0;
     	// Button n sits at margin + n × (width + margin), so button 0 starts one margin in.
-    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHieght), "PAUSE", gstlButtonStyle))
+    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHeight), "PAUSE", gstlButtonStyle))
     	{
     		TogglePause();
     	}
@@ -90,7 +90,7 @@ public class clsGUIButtonsOld : MonoBehaviour
     private void TempButton()
 	{
 		intButtonNumber = 1;
-    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin + intButtonHieght + 5, intButtonWidth, intButtonHieght), "TEMP", gstlButtonStyle))
+    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin + intButtonHeight + 5, intButtonWidth, intButtonHeight), "TEMP", gstlButtonStyle))
     	{
     		
     	}
@@ -99,7 +99,7 @@ public class clsGUIButtonsOld : MonoBehaviour
     private void ResetButton()
 	{
 		intButtonNumber = 4;
-    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin + intButtonHieght + 5, intButtonWidth, intButtonHieght), "RESET", gstlButtonStyle))
+    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin + intButtonHeight + 5, intButtonWidth, intButtonHeight), "RESET", gstlButtonStyle))
     	{
     		TogglePause();
     		
@@ -110,7 +110,7 @@ public class clsGUIButtonsOld : MonoBehaviour
     private void ChangeWeaponButton()
 	{
 		intButtonNumber = 4;
-    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHieght), "WEAPON", gstlButtonStyle))
+    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHeight), "WEAPON", gstlButtonStyle))
     	{
     		gobjGameplayCamera.SendMessage("setSwitchSuperWeapon");
     	}
@@ -119,7 +119,7 @@ public class clsGUIButtonsOld : MonoBehaviour
     private void QuitButton()
 	{
 		intButtonNumber = 2;
-    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHieght), "QUIT", gstlButtonStyle))
+    	if (GUI.Button(new Rect(intButtonXMargin + (intButtonWidth + intButtonXMargin) * intButtonNumber, intButtonYMargin, intButtonWidth, intButtonHeight), "QUIT", gstlButtonStyle))
     	{
     		clsGlobalsGameState.INST.SetQuitGame();
     	}

@@ -53,9 +53,9 @@ public class clsInstantiateBuilding : MonoBehaviour
         );
 
         // Each scenery spawner receives the building position, offset included.
-        foreach (clsInstantiateScenery isecene in this.isScenery)
+        foreach (clsInstantiateScenery isSetPiece in this.isScenery)
         {
-            isecene.createSetPiece(v3BldgLocation);
+            isSetPiece.createSetPiece(v3BldgLocation);
         }
 
         setNextPosition();

@@ -32,7 +32,7 @@ public class clsPooledGroup : MonoBehaviour {
 
 	public bool setSpawnPooled(Vector3 v3Position, ref uint uintNewObject)
 	{
-		setIncramentCurrentObject();
+		setIncrementCurrentObject();
 		
 		if(!poPool[uintCurrentObject].THISGAMEOBJECT.activeInHierarchy)
 		{
@@ -49,7 +49,7 @@ public class clsPooledGroup : MonoBehaviour {
 	
 	public bool setSpawnPooled(Transform tfmAssignment, Vector3 v3NewScale, ref uint uintNewObject)
 	{
-		setIncramentCurrentObject();
+		setIncrementCurrentObject();
 		
 		if(!poPool[uintCurrentObject].THISGAMEOBJECT.activeInHierarchy)
 		{
@@ -67,7 +67,7 @@ public class clsPooledGroup : MonoBehaviour {
 		return false;
 	}
 	
-	void setIncramentCurrentObject()
+	void setIncrementCurrentObject()
 	{
 		if(uintCurrentObject < poPool.Length-1)
 		{

@@ -39,7 +39,7 @@ public class clsPooledObject : MonoBehaviour {
 		// it is.
 		if(THISGAMEOBJECT.activeInHierarchy)
 		{	
-			ieCoRoutine = wiatToRecycle(fltDelay);
+			ieCoRoutine = waitToRecycle(fltDelay);
 			StartCoroutine(ieCoRoutine);
 		}
 	}
@@ -64,7 +64,7 @@ public class clsPooledObject : MonoBehaviour {
 		THISTRANSFORM.localScale = v3StartScale;
 	}
 	//---------------
-	IEnumerator wiatToRecycle(float fltWait)
+	IEnumerator waitToRecycle(float fltWait)
 	{
 		yield return new WaitForSeconds(fltWait);
 		setRecycle();

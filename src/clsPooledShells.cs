@@ -51,7 +51,7 @@ public class clsPooledShells : MonoBehaviour {
 	//-----------------
 	public uint setSpawnPooledShell(Vector3 v3Position)
 	{
-		setIncramentCurrentObject();
+		setIncrementCurrentObject();
 
 		poPooledObject[uintCurrentObject].THISTRANSFORM.position = v3Position;
 		goShellDetail[uintCurrentObject].SetActive(true);
@@ -61,7 +61,7 @@ public class clsPooledShells : MonoBehaviour {
 	//-----------------
 	public bool setSpawnPooledShell(Transform tfmAssignment, ref uint uintNewObject)
 	{
-		setIncramentCurrentObject();
+		setIncrementCurrentObject();
 
 		if(!goShellDetail[uintCurrentObject].activeInHierarchy)
 		{
@@ -78,7 +78,7 @@ public class clsPooledShells : MonoBehaviour {
 	/// <summary>
 	/// Wraps to 0 after uintMaxObjects, giving a cycle of uintMaxObjects+1 slots.
 	/// </summary>
-	void setIncramentCurrentObject()
+	void setIncrementCurrentObject()
 	{
 		if(uintCurrentObject < uintMaxObjects)
 		{

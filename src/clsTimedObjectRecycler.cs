@@ -9,10 +9,10 @@ public class clsTimedObjectRecycler : MonoBehaviour {
 	void Start () 
 	{
 		// Waits fltLifeSpan seconds, then recycles the object by deactivating it.
-		StartCoroutine(wiatToRecycle(fltLifeSpan));
+		StartCoroutine(waitToRecycle(fltLifeSpan));
 	}
 
-	IEnumerator wiatToRecycle(float fltWait)
+	IEnumerator waitToRecycle(float fltWait)
 	{
 		yield return new WaitForSeconds(fltWait);
 		gameObject.SetActive(false);

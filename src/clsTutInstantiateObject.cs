@@ -111,12 +111,12 @@ public class clsTutInstantiateObject : MonoBehaviour
 	
 	public void setNewInstantiator(GameObject goCreatedInstantiator)
 	{
-		clsTutInstantiateObject mygo = goCreatedInstantiator.GetComponent<clsTutInstantiateObject>();	
-		mygo.fltPrefabYRotation = fltNewPrefabYRotation;
-		mygo.fltLifeSpan = fltNewLifeSpan;
-		mygo.intMaxToInstantiate = intNewMaxToInstantiate;
-		mygo.fltInstantiateInterval = fltNewInstantiateInterval;
-		mygo.v3PositionOffset = v3NewPositionOffset;
+		clsTutInstantiateObject ioNewInst = goCreatedInstantiator.GetComponent<clsTutInstantiateObject>();	
+		ioNewInst.fltPrefabYRotation = fltNewPrefabYRotation;
+		ioNewInst.fltLifeSpan = fltNewLifeSpan;
+		ioNewInst.intMaxToInstantiate = intNewMaxToInstantiate;
+		ioNewInst.fltInstantiateInterval = fltNewInstantiateInterval;
+		ioNewInst.v3PositionOffset = v3NewPositionOffset;
 	}
 	
 	private void setNextPosition()

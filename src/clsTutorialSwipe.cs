@@ -47,12 +47,12 @@ public class clsTutorialSwipe : MonoBehaviour
 				// Fires the weapon once per pass, to the right from its target.
 				wsSuperWeapon.setSpawnSwipeAttack(new Ray (wsSuperWeapon.getTargetTransform().position, Vector3.right));
 				imgFinger.enabled = false;
-				StartCoroutine(wiatToRecycle (fltPauseTime));
+				StartCoroutine(waitToRecycle (fltPauseTime));
 			}
 		}
 	}
 
-	private IEnumerator wiatToRecycle (float fltWait)
+	private IEnumerator waitToRecycle (float fltWait)
 	{
 		yield return new WaitForSeconds(fltWait);
 		imgFinger.rectTransform.anchoredPosition = v2StartPosition;

@@ -46,7 +46,7 @@ public class clsTutorialTap : MonoBehaviour
 				// The bullet is hidden, not destroyed, and it is reactivated after the pause.
 				Instantiate (goExplosion, tfmBulletLocation.position, Quaternion.identity);
 				goBullet.SetActive(false);
-				StartCoroutine(wiatToRecycle (fltPauseTime));
+				StartCoroutine(waitToRecycle (fltPauseTime));
 			}
 		}
 		else
@@ -58,7 +58,7 @@ public class clsTutorialTap : MonoBehaviour
 		}
 	}
 
-	private IEnumerator wiatToRecycle (float fltWait)
+	private IEnumerator waitToRecycle (float fltWait)
 	{
 		yield return new WaitForSeconds(fltWait);
 		imgFinger.rectTransform.anchoredPosition = v2StartPosition;
