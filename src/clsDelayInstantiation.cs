@@ -14,7 +14,7 @@ public class clsDelayInstantiation : MonoBehaviour
         StartCoroutine(DelayedEnable( fltDelay ));
     }
 
-    private System.Collections.IEnumerator DelayedEnable(float fltWaitTime) {
+    private IEnumerator DelayedEnable(float fltWaitTime) {
         yield return new WaitForSeconds(fltWaitTime);
         ioInstantiator.enabled = true;
     }

@@ -14,7 +14,7 @@ public class clsDelayPlaySound : MonoBehaviour
         StartCoroutine(DelayedEnable( fltDelay ));
     }
 
-    private System.Collections.IEnumerator DelayedEnable(float fltWaitTime) {
+    private IEnumerator DelayedEnable(float fltWaitTime) {
         yield return new WaitForSeconds(fltWaitTime);
         psSound.enabled = true;
     }

@@ -16,7 +16,7 @@ public class clsLOD : MonoBehaviour
     [SerializeField]
     private string strLODTag = "LOD";
     [SerializeField]
-    private Vector3 v3Scale = new Vector3(1f, 1f, 1f);
+    private Vector3 v3Scale = Vector3.one;
     [SerializeField]
     private bool bolAddedDetails = false;
     [SerializeField]

@@ -26,7 +26,7 @@ public class clsLoadScene : MonoBehaviour
 		if (imgImage)
 		{
 			// Keeps the image pinned to its parent's centre every frame.
-			imgImage.rectTransform.localPosition = new Vector3(0, 0, 0);
+			imgImage.rectTransform.localPosition = Vector3.zero;
 		}
 	}
 	

@@ -55,8 +55,7 @@ public class clsPooledObject : MonoBehaviour {
 	public void setScale(ref Vector3 v3Scale)
 	{
 		Vector3 _scale = THISTRANSFORM.localScale;
-		_scale = new Vector3(_scale.x * v3Scale.x, _scale.y * v3Scale.y, _scale.z * v3Scale.z);
-		THISTRANSFORM.localScale = _scale;
+		THISTRANSFORM.localScale = new Vector3(_scale.x * v3Scale.x, _scale.y * v3Scale.y, _scale.z * v3Scale.z);
 	}
 	//----------
 	public void setScale()

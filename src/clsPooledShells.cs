@@ -43,7 +43,7 @@ public class clsPooledShells : MonoBehaviour {
 
 		for(uint w = 0; w < uintMaxObjects+1; w++)
 		{
-			goShellDetail[w] = Instantiate(goPrefab,new Vector3(0,0,0),Quaternion.identity);
+			goShellDetail[w] = Instantiate(goPrefab,Vector3.zero,Quaternion.identity);
 			poPooledObject[w] = goShellDetail[w].GetComponent<clsPooledObject>();
 			goShellDetail[w].SetActive(false);
 		}

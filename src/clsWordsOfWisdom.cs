@@ -8,10 +8,8 @@ public class clsWordsOfWisdom : MonoBehaviour {
 
 	void Awake () {
 
-		int intRandom = 0;
-
 		// The upper bound is exclusive, so every entry can be chosen; an empty array throws.
-		intRandom = Random.Range(0, strWordsOfWsidom.Length );
+		int intRandom = Random.Range(0, strWordsOfWsidom.Length );
 		txtEncouragement.text = strWordsOfWsidom[intRandom];	
 
 	}
