@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/jobs.md, each through the example's scene where the job lives.
+// One test for each thing the game does, each through the example's scene where it happens.
 public class JobTests : Play
 {
     static Vector3 Pos(string name) { return Find(name).transform.position; }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules and error paths that the jobs rest on, where no job test already takes them.
+// The rules and error paths that the game rests on, where no test in JobTests already takes them.
 public class RuleTests : Play
 {
     static GameObject Prefab(string spawner) { return Get<clsInstantiateObject>(spawner).gobjObjectPrefabs[0]; }
